@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class ChallengeManagerInterface : SingletonForScripts<ChallengeManagerInterface>{
+
+	public void registerForChallenge(GameObject obj)
+	{
+	}
+}

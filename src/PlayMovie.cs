@@ -1,0 +1,18 @@
+using UnityEngine;
+
+/// <summary>
+/// Plays the intro video full screen once when the object starts, on a black background, filling
+/// the screen.
+/// </summary>
+public class PlayMovie : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+        Handheld.PlayFullScreenMovie("TestVideo.mp4", Color.black, FullScreenMovieControlMode.Full, FullScreenMovieScalingMode.Fill);
+    }
+	
+	// Update is called once per frame
+	void Update () {
+		
+	}
+}

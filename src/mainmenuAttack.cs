@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Overrides no StateMachineBehaviour callbacks.
+/// </summary>
+public class mainmenuAttack : StateMachineBehaviour
+{
+}
