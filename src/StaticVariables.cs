@@ -3,11 +3,12 @@ using UnityEngine;
 public class StaticVariables : MonoBehaviour
 {
     /// <summary>
-    /// These values are set elsewhere. ShadowsPerDevice compares SystemMemorySize against 1000.
+    /// SystemMemorySize (MB) and supportShadows are filled from SystemInfo by their initialisers, so
+    /// before any Awake reads them. ShadowsPerDevice compares SystemMemorySize against 1000.
     /// </summary>
-    public static int SystemMemorySize;
+    public static int SystemMemorySize = SystemInfo.systemMemorySize;
     public static int videoGraphicsMemorySize;
-    public static bool supportShadows;
+    public static bool supportShadows = SystemInfo.supportsShadows;
     public static bool onlyOnce;
 
     // Use this for initialization

@@ -78,6 +78,12 @@ public class TrafficAI : MonoBehaviour {
         {
 
             active = true;
+            // Stopping disabled this script and the wheels, so going again turns them back on.
+            enabled = true;
+            for (int i = 0; i < wheelControllers.Length; i++)
+            {
+                wheelControllers[i].enabled = true;
+            }
         }
     }
 }

@@ -9,5 +9,7 @@ public class TranslateObject : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
+		// Moves in self space by speed units per second while enabled.
+		transform.Translate(speed * Time.deltaTime);
 	}
 }

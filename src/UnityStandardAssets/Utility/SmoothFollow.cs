@@ -3,7 +3,7 @@ using UnityEngine;
 
 namespace UnityStandardAssets.Utility
 {
-    public class SmoothFollow : MonoBehaviour
+    public class SmoothFollowNew : MonoBehaviour
     {
         [SerializeField]
         public Transform target;
@@ -16,6 +16,8 @@ namespace UnityStandardAssets.Utility
         [SerializeField]
         public float height = 5f;
         public bool isFightSequence { get; set; }
+        // Yaw offset in degrees added to the target's yaw.
+        public float RotationY;
 
         // Use this for initialization
         private void Start()
@@ -30,7 +32,7 @@ namespace UnityStandardAssets.Utility
                 return;
 
             // With zero damping the yaw and height below never move from their current values.
-            var wantedRotationAngle = target.eulerAngles.y;
+            var wantedRotationAngle = target.eulerAngles.y + RotationY;
             var wantedHeight = target.position.y + height;
 
             var currentRotationAngle = transform.eulerAngles.y;
