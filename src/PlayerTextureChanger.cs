@@ -19,6 +19,7 @@ public class PlayerTextureChanger : MonoBehaviour
     }
 
 	public void TextureChange(int index){
-
+		foreach (SkinnedMeshRenderer r in menu_player_renderer)
+			r.materials = new Material[] { body_materials[index], hair_materials[index] };
 	}
 }
