@@ -317,7 +317,7 @@ public class EventHandlerHUD : MonoBehaviour
 		}
 		if (UserPrefs.isMusic)
 		{
-			SingeltonBase<SoundManager>.Instance.UnMuteSound();
+			SingeltonBase<SoundManager>.Instance.UnMuteMusic();
 		}
 		else
 		{

@@ -147,8 +147,9 @@ public class HealthControllerCar : MonoBehaviour
 
     /// <summary>
     /// Levels 0-3 take 3, 4-8 take 6, then 9-18 drop back to 3 before rising to 5, 6 and 8.
+    /// The on-foot HealthController takes the same bands.
     /// </summary>
-    public void ReducePlayerHealth()
+    public static float PlayerDamageForCurrentLevel()
     {
         float damage = 0;
         if (UserPrefs.currentLevel < 4)
@@ -175,6 +176,12 @@ public class HealthControllerCar : MonoBehaviour
         {
             damage = 8;
         }
+        return damage;
+    }
+
+    public void ReducePlayerHealth()
+    {
+        float damage = PlayerDamageForCurrentLevel();
         if (health > 0)
         {
             health -= damage;
@@ -183,6 +190,6 @@ public class HealthControllerCar : MonoBehaviour
         {
             Death();
         }
-        SingletonForScripts<References>.Instance._eventHandlerHUD.UpdateHealthEnemy(health, maxHealth);
+        SingletonForScripts<References>.Instance._eventHandlerHUD.UpdateHealth(health, maxHealth);
     }
 }
