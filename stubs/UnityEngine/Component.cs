@@ -130,11 +130,6 @@ namespace UnityEngine
 			return c;
 		}
 
-		public void StopAllCoroutines()
-		{
-			Engine.coroutines.RemoveAll(c => c.owner == this);
-		}
-
 		public static void print(object message)
 		{
 			Debug.Log(message);
@@ -152,7 +147,6 @@ namespace UnityEngine
 		internal object waitFor;
 		internal double resumeAt;
 		internal int frame;
-		internal bool done;
 
 		internal Coroutine(MonoBehaviour owner, IEnumerator routine)
 		{

@@ -60,7 +60,7 @@ namespace UnityEngine
 			RunInvokes();
 			foreach (Coroutine c in coroutines.ToArray())
 			{
-				if (c.waitFor is WaitForSeconds ? now >= c.resumeAt - 1e-5 : c.waitFor is Coroutine other ? other.done : !(c.waitFor is WaitForEndOfFrame) && c.frame < frameCount)
+				if (c.waitFor is WaitForSeconds ? now >= c.resumeAt - 1e-5 : !(c.waitFor is WaitForEndOfFrame) && c.frame < frameCount)
 				{
 					Step(c);
 				}
@@ -411,7 +411,6 @@ namespace UnityEngine
 				}
 				return;
 			}
-			c.done = true;
 			coroutines.Remove(c);
 		}
 
@@ -459,11 +458,6 @@ namespace UnityEngine
 		public static float time
 		{
 			get { return (float)Engine.now; }
-		}
-
-		public static int frameCount
-		{
-			get { return Engine.frameCount; }
 		}
 	}
 
