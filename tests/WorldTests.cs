@@ -101,12 +101,18 @@ public class WorldTests : EngineTest
 		var car = Car(5);
 		car.StopCar = true;
 		var wheel = In(car.transform).AddComponent<WheelRotate>();
+		Go("LightningPos", 4, 5, 6);
+		var thunder = Go().AddComponent<ThunderRotation>();
 		Engine.Run(0.5f);
 		Assert.Equal(45f, spin.transform.eulerAngles.y, 1);
 		Near(spin.transform.forward, child.transform.forward);
 		Assert.Contains(Mathf.RoundToInt(fx.transform.eulerAngles.z), new[] { 30, 330 });
 		Near(new Vector3(5, 20, 10), rain.transform.position);
 		Near(Vector3.up, wheel.transform.up);
+		Engine.Run(2.4f);
+		Near(Vector3.zero, thunder.transform.position);
+		Engine.Run(0.2f);
+		Near(new Vector3(4, 5, 6), thunder.transform.position);
 	}
 
 	[Fact]
