@@ -207,7 +207,8 @@ namespace UnityEngine
 		{
 			foreach (Component c in Live())
 			{
-				if (c.m_Started && !c.m_Destroyed && c.gameObject.activeInHierarchy && !(c is Behaviour b && !b.enabled))
+				// Live checks each component as it reaches it; an earlier one may have switched the object off.
+				if (c.m_Started && c.gameObject.activeInHierarchy)
 				{
 					Call(c, message, null);
 				}

@@ -83,7 +83,6 @@ namespace UnityEngine
 
 		internal static void DeleteFile()
 		{
-			values = null;
 			if (File.Exists(FilePath))
 			{
 				File.Delete(FilePath);
