@@ -16,11 +16,12 @@ public class MenuManager : SingeltonBase<MenuManager>
 	private GameObject openMenu;
 
 	/// <summary>
-	/// Opens the menu of the current state; any state other than the two menus goes back to the
-	/// player selection.
+	/// Closes the menu opened before, then opens the menu of the current state; any state other
+	/// than the two menus goes back to the player selection.
 	/// </summary>
 	public void StartMenu()
 	{
+		CloseMenu();
 		GameManager.GameState state = SingeltonBase<GameManager>.Instance.GetCurrentGameState();
 		if (state == GameManager.GameState.LEVELSELECTIONMENU)
 		{

@@ -175,14 +175,26 @@ public class StateTests : EngineTest
 	public void M05_WatchVideoGivesCoins()
 	{
 		Menu("PlayerSelectionMenu");
+		Menu("LevelSelectionMenu");
 		MenuManager.Instance.StartMenu();
-		new GameObject("Buttons").AddComponent<PlayerSelectionButtonFunctions>().WatchVideoAd();
+		PlayerSelectionButtonFunctions buttons = new GameObject("Buttons").AddComponent<PlayerSelectionButtonFunctions>();
+		buttons.WatchVideoAd();
 		Engine.Frame();
 		Assert.Equal(1, Count("PlayerSelectionMenu"));
 		Assert.Contains("GA Resource Source: 200 Coin (Coin:Coin)", Engine.Logs);
 		Assert.Contains("Command for Coin is rewarding", Engine.Logs);
+
+		buttons.Play();
+		Engine.Run(0.6f);
+		buttons.WatchVideoAd();
+		Engine.Frame();
+		Assert.Equal(1, Count("LevelSelectionMenu"));
+		buttons.Back();
+		Engine.Run(0.6f);
+		Assert.Equal(0, Count("LevelSelectionMenu"));
+		Assert.Equal(1, Count("PlayerSelectionMenu"));
 		Reopen();
-		Assert.Equal(200, UserPrefs.totalCoins);
+		Assert.Equal(400, UserPrefs.totalCoins);
 	}
 
 	[Fact]
