@@ -16,12 +16,11 @@ public class MenuManager : SingeltonBase<MenuManager>
 	private GameObject openMenu;
 
 	/// <summary>
-	/// Closes the menu opened before, then opens the menu of the current state; any state other
-	/// than the two menus goes back to the player selection.
+	/// Opens the menu of the current state; any state other than the two menus goes back to the
+	/// player selection.
 	/// </summary>
 	public void StartMenu()
 	{
-		CloseMenu();
 		GameManager.GameState state = SingeltonBase<GameManager>.Instance.GetCurrentGameState();
 		if (state == GameManager.GameState.LEVELSELECTIONMENU)
 		{
@@ -40,7 +39,6 @@ public class MenuManager : SingeltonBase<MenuManager>
 		GameManager.GameState state = SingeltonBase<GameManager>.Instance.GetCurrentGameState();
 		if (state == GameManager.GameState.PLAYERSELECTIONMENU)
 		{
-			CloseMenu();
 			SingeltonBase<GameManager>.Instance.ChangeState(GameManager.GameState.LEVELSELECTIONMENU);
 			OpenMenu("uGUIMenus/LevelSelectionMenu");
 		}
@@ -56,14 +54,17 @@ public class MenuManager : SingeltonBase<MenuManager>
 	{
 		if (SingeltonBase<GameManager>.Instance.GetCurrentGameState() == GameManager.GameState.LEVELSELECTIONMENU)
 		{
-			CloseMenu();
 			SingeltonBase<GameManager>.Instance.ChangeState(GameManager.GameState.PLAYERSELECTIONMENU);
 			OpenMenu("uGUIMenus/PlayerSelectionMenu");
 		}
 	}
 
+	/// <summary>
+	/// One main menu is open at a time: the menu opened before is closed first.
+	/// </summary>
 	void OpenMenu(string path)
 	{
+		CloseMenu();
 		openMenu = (GameObject)Object.Instantiate(Resources.Load(path));
 	}
 
