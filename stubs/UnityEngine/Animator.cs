@@ -67,16 +67,7 @@ namespace UnityEngine
 		// CRC-32 of the name's UTF-8 bytes.
 		public static int StringToHash(string name)
 		{
-			uint crc = 0xFFFFFFFF;
-			foreach (byte b in Encoding.UTF8.GetBytes(name))
-			{
-				crc ^= b;
-				for (int k = 0; k < 8; k++)
-				{
-					crc = (crc & 1) != 0 ? (crc >> 1) ^ 0xEDB88320 : crc >> 1;
-				}
-			}
-			return (int)~crc;
+			return Mathf.Crc32(Encoding.UTF8.GetBytes(name));
 		}
 
 		public void SetIKPositionWeight(AvatarIKGoal goal, float value) { _ikPositionWeights[(int)goal] = value; }

@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.IO.Compression;
+using System.Linq;
 
 namespace UnityEngine
 {
@@ -189,17 +190,9 @@ namespace UnityEngine
 			}
 			s.Write(head, 0, 8);
 			s.Write(data, 0, data.Length);
-			uint crc = 0xFFFFFFFF;
-			for (int i = 4; i < 8 + data.Length; i++)
-			{
-				crc ^= i < 8 ? head[i] : data[i - 8];
-				for (int k = 0; k < 8; k++)
-				{
-					crc = (crc & 1) != 0 ? (crc >> 1) ^ 0xEDB88320 : crc >> 1;
-				}
-			}
 			byte[] tail = new byte[4];
-			PutInt(tail, 0, (int)~crc);
+			// The CRC covers the chunk type and data.
+			PutInt(tail, 0, Mathf.Crc32(head.Skip(4).Concat(data)));
 			s.Write(tail, 0, 4);
 		}
 	}

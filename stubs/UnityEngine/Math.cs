@@ -1,5 +1,6 @@
 // Stand-in for Unity's math types (Vector2, Vector3, Quaternion, Mathf, Random, Rect, Color): left-handed, Euler order Z, X, Y.
 using System;
+using System.Collections.Generic;
 
 namespace UnityEngine
 {
@@ -279,6 +280,21 @@ namespace UnityEngine
 				delta -= 360;
 			}
 			return a + delta * Clamp(t, 0, 1);
+		}
+
+		// Not Unity's: the CRC-32 of the bytes, shared by Animator.StringToHash and the PNG chunks.
+		internal static int Crc32(IEnumerable<byte> bytes)
+		{
+			uint crc = 0xFFFFFFFF;
+			foreach (byte b in bytes)
+			{
+				crc ^= b;
+				for (int k = 0; k < 8; k++)
+				{
+					crc = (crc & 1) != 0 ? (crc >> 1) ^ 0xEDB88320 : crc >> 1;
+				}
+			}
+			return (int)~crc;
 		}
 	}
 
