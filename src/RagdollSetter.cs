@@ -43,7 +43,8 @@ public class RagdollSetter : MonoBehaviour
         Rigidbody pelvisRig = pelvisRagdoll.GetComponent<Rigidbody>();
         // The Animator must stop first, or it would overwrite the ragdoll bone poses each frame.
         anim.enabled = false;
-        GetComponent<Rigidbody>().constraints = RigidbodyConstraints.None;
+        if (GetComponent<Rigidbody>())
+            GetComponent<Rigidbody>().constraints = RigidbodyConstraints.None;
         ragdollObject.SetActive(true);
         for (int i = 0; i < nonRagdollObjects.Length; i++)
         {

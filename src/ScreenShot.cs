@@ -26,7 +26,7 @@ public class ScreenShot : MonoBehaviour
         
         byte[] bytes = texture.EncodeToPNG();
         // Files are numbered by count, which starts at 0 in each session.
-        File.WriteAllBytes(Application.dataPath + "Desktop/testscreen-" + count + ".png", bytes);
+        File.WriteAllBytes(Application.dataPath + "/Desktop/testscreen-" + count + ".png", bytes);
         count++;
         DestroyObject(texture);
     }

@@ -30,7 +30,10 @@ public class fadeOutText : MonoBehaviour
 
 	void Update () 
 	{
-
+		if (fadeOut && color.a > minAlpha)
+		{
+			FadeOut();
+		}
 		GetComponent<Renderer>().material.color = color;
 
 	}

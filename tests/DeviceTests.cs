@@ -125,7 +125,7 @@ public class DeviceTests : EngineTest
 		Go("Cam", "MainCamera", x: 1, y: 5, z: 2).AddComponent<Camera>();
 		ReflectionProbe probe = Go("Probe").AddComponent<ReflectionProbe>();
 		probe.gameObject.AddComponent<RealtimeReflection>();
-		string dir = Application.dataPath + "Desktop/", file = dir + "testscreen-0.png";
+		string dir = Application.dataPath + "/Desktop/", file = dir + "testscreen-0.png";
 		Directory.CreateDirectory(dir);
 		try
 		{

@@ -462,6 +462,16 @@ public class GameplayTests : EngineTest
 		Assert.Equal("", hud.preyCountLabel.text);
 		Assert.False(anim.enabled || col.enabled || model.activeSelf);
 		Assert.True(ragdoll.activeSelf && pelvis.velocity.z >= 200 && pelvis.velocity.y >= 40);
+		GameObject bare = Obj("Bare", "Enemy"), bareDoll = Obj("Ragdoll", "Untagged", bare.transform);
+		bare.AddComponent<Animator>();
+		bareDoll.SetActive(false);
+		var bareSetter = bare.AddComponent<RagdollSetter>();
+		Set(bareSetter, "nonRagdollObjects", new GameObject[0]);
+		Set(bareSetter, "ragdollObject", bareDoll);
+		Set(bareSetter, "pelvisRagdoll", Make<Rigidbody>("Pelvis", "Untagged", bareDoll.transform));
+		Engine.Frame();
+		bareSetter.Kill();
+		Assert.True(bareDoll.activeSelf, "a prey with no body of its own ragdolls too");
 		RagdollObjectRefrence a = Doll(Obj("A")), menu = Doll(Obj("M"), true), just = Doll(Obj("J")), away = Doll(Obj("W"));
 		a.ActivateRagdoll();
 		menu.ActivateRagdoll();

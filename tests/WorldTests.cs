@@ -162,11 +162,11 @@ public class WorldTests : EngineTest
 		Engine.Run(1f);
 		Assert.InRange(img.color.a, 0.95f, 1f);
 		Assert.True(popup && group.alpha > 0.5f && group.alpha < 1f && text.material.color.r == 1);
-		text.SendMessage("FadeOut");
+		Assert.Equal(0.4f, text.material.color.a, 2);
 		Engine.Run(1f);
 		Assert.InRange(img.color.a, 0f, 0.05f);
 		Assert.True(!popup && group.alpha == 1f);
-		Assert.Equal(0.99f, text.material.color.a, 4);
+		Assert.InRange(text.material.color.a, -0.01f, 0.01f);
 	}
 
 	[Fact]
