@@ -15,6 +15,7 @@ public class CSharpFPS : MonoBehaviour
 
         if (!fps) {
             print ("FramesPerSecond needs a GUIText component!");
+            enabled = false;
             return;
         }
         // Asks for 60 frames per second.

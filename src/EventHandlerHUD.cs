@@ -443,7 +443,7 @@ public class EventHandlerHUD : MonoBehaviour
 		TailAttack.SetActive(false);
 		FireAttack.SetActive(false);
 		MissleFire.SetActive(false);
-		BallThrowBtn.SetActive(true);
+		BallThrowBtn.SetActive(false);
 		GunFire.SetActive(false);
 	}
 }

@@ -135,7 +135,7 @@ public class NPCSuperVillian : MonoBehaviour
 		{
 			if (!player_health_controller)
 			{
-				player_health_controller = SingletonForScripts <References>.Instance.player.parent.GetComponent<HealthController>();
+				player_health_controller = SingletonForScripts <References>.Instance.player.GetComponent<HealthController>();
 			}
 			player_health_controller.ReducePlayerHealth();
 		}

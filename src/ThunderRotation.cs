@@ -52,8 +52,8 @@ public class ThunderRotation : MonoBehaviour
             isInvoking = true;
         }
         else {
-            // Cancels every Invoke on this script, including the 3-second rotation repeat.
-            CancelInvoke();
+            // Cancels only the thunder sound; the 3-second rotation repeat goes on.
+            CancelInvoke("playThunderSound");
             isInvoking = false;
         }
     }

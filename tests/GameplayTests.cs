@@ -258,10 +258,9 @@ public class GameplayTests : EngineTest
 	public void G06_ControlsShowAfterTutorialAndPauseOpensMenu()
 	{
 		Scene();
-		GameObject[] extra = { hud.TailAttack, hud.FireAttack, hud.MissleFire, hud.GunFire };
+		GameObject[] extra = { hud.TailAttack, hud.FireAttack, hud.MissleFire, hud.GunFire, hud.BallThrowBtn };
 		hud.Alloff();
 		Assert.All(extra, b => Assert.False(b.activeSelf));
-		Assert.True(hud.BallThrowBtn.activeSelf);
 		hud.ShowDinoControls();
 		Assert.All(extra, b => Assert.False(b.activeSelf));
 		UserPrefs.isTutorialFinished = true;
