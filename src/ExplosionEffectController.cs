@@ -17,7 +17,7 @@ public class ExplosionEffectController : MonoBehaviour {
         // Once any instance fires, the shared counter blocks all others until a Start resets it.
         if (collision.gameObject.CompareTag("Player")&&Variables.repetitionFire.Equals(0))
         {
-            Instantiate((GameObject)Resources.Load("Effects/FireExplosion"), this.transform.position, Quaternion.identity);
+            Instantiate(Resources.Load("Effects/FireExplosion"), this.transform.position, Quaternion.identity);
             if (UserPrefs.isSound)
             {
                 SingeltonBase<SoundManager>.Instance.playBreakableSound(0);

@@ -22,7 +22,7 @@ public class FenceController : MonoBehaviour
                 SingeltonBase<SoundManager>.Instance.playOtherSound(3);
             }
             // A Sparks prefab is loaded and spawned on each player hit, not only the first.
-            Instantiate((GameObject)Resources.Load("Sparks"), this.transform.position, Quaternion.identity);
+            Instantiate(Resources.Load("Sparks"), this.transform.position, Quaternion.identity);
             
         }
     }

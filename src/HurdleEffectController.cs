@@ -10,7 +10,7 @@ public class HurdleEffectController : MonoBehaviour
     {
         if (collision.gameObject.CompareTag("Player"))
         {
-            GameObject effect = (GameObject)Instantiate(Resources.Load("Sparks"), transform.position, Quaternion.identity);
+            Instantiate(Resources.Load("Sparks"), transform.position, Quaternion.identity);
         }
     }
 }

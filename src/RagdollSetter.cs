@@ -40,7 +40,6 @@ public class RagdollSetter : MonoBehaviour
         // The throw direction comes from the player's facing, so an object tagged "Player" must
         // exist.
         Transform target = GameObject.FindWithTag("Player").transform;
-        Rigidbody pelvisRig = pelvisRagdoll.GetComponent<Rigidbody>();
         // The Animator must stop first, or it would overwrite the ragdoll bone poses each frame.
         anim.enabled = false;
         if (GetComponent<Rigidbody>())
