@@ -8,10 +8,6 @@ public class PropsUpdateScore : MonoBehaviour
    
     static Dictionary<string, int> dx;
 
-    public PropsUpdateScore()
-    {
-    }
-
     void Awake()
     {
     }

@@ -6,10 +6,6 @@ public class RagdollObjectRefrence : MonoBehaviour
 
     public bool isMenu;
 
-    public RagdollObjectRefrence()
-    {
-    }
-
     /// <summary>
     /// Unparenting must come before Destroy(gameObject), because a child is destroyed along with
     /// its parent.
