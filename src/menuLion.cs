@@ -26,22 +26,22 @@ public class menuLion : MonoBehaviour {
 
 	public void GroundBeatEffectLeftHand()
 	{
-		GameObject GBES = Instantiate (groundBeatEffectSmall) as GameObject;
-		GBES.transform.position = groundBeatEffectleftHandTransform.position;
+		GameObject effect = Instantiate (groundBeatEffectSmall);
+		effect.transform.position = groundBeatEffectleftHandTransform.position;
 	}
 
 	public void GroundBeatEffectRightHand()
 	{
-		GameObject GBES = Instantiate (groundBeatEffectSmall) as GameObject;
-		GBES.transform.position = groundBeatEffectRightHandTransform.position;
+		GameObject effect = Instantiate (groundBeatEffectSmall);
+		effect.transform.position = groundBeatEffectRightHandTransform.position;
 	}
 
 	public void GroundBeatEffectBigPunch()
 	{
 		// The big punch also spawns at the left-hand transform, because it has no point of its
 		// own.
-		GameObject GBES = Instantiate (groundBeatEffectBig) as GameObject;
-		GBES.transform.position = groundBeatEffectleftHandTransform.position;
+		GameObject effect = Instantiate (groundBeatEffectBig);
+		effect.transform.position = groundBeatEffectleftHandTransform.position;
 	}
 
 	public void SimpleStomp()
