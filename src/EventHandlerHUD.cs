@@ -65,7 +65,7 @@ public class EventHandlerHUD : MonoBehaviour
 		ReferrerHandler();
 		// Invoke looks the method up by its string name, so renaming the method silently stops the
 		// loading image from hiding.
-		Invoke("DisbaleAfter2Sec",3f);
+		Invoke("DisableLoadingImage",3f);
     }
 
     public void BallThrow()
@@ -256,7 +256,7 @@ public class EventHandlerHUD : MonoBehaviour
 		playerHealthBar.fillAmount = 1;
 	}
 
-	void DisbaleAfter2Sec()
+	void DisableLoadingImage()
 	{
 		MenuManager.loadingCalled = false;
 		LoadingImage.SetActive(false);

@@ -42,9 +42,9 @@ public class ThunderRotation : MonoBehaviour
         change = true;
     }
 
-    public void setIsThunderActive(bool dec)
+    public void setIsThunderActive(bool active)
     {
-        isThunderActive = dec;
+        isThunderActive = active;
         if (isThunderActive)
         {
             // The thunder sound plays at once, then every 4 seconds.
